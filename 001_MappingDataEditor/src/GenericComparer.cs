@@ -23,8 +23,8 @@ namespace MappingDataEditor
 
 
 		/// <summary>
-		/// Read only by the DateTime compare functions, which the PropertyName setter never
-		/// assigns, so this has no effect unless CompareFunction is set by hand.
+		/// Read by the DateTime compare functions, which the PropertyName setter picks for DateTime
+		/// and DateTime? properties.
 		/// </summary>
 		public DateCompareModeEnum DateCompareMode { get; set; }
 
@@ -96,10 +96,18 @@ namespace MappingDataEditor
 				{
 					CompareFunction = BoolNullableComparer;
 				}
+				else if (myPropInfo.PropertyType.Equals(typeof(DateTime)))
+				{
+					CompareFunction = DateTimeComparer;
+				}
+				else if (myPropInfo.PropertyType.Equals(typeof(DateTime?)))
+				{
+					CompareFunction = DateTimeNullableComparer;
+				}
 				else
 				{
-					// Any other type, including DateTime and enums, falls back to comparing
-					// ToString output with StringCompareMode, so for example 10 sorts before 9.
+					// Any other type, including enums, falls back to comparing ToString output
+					// with StringCompareMode, so for example 10 sorts before 9.
 					CompareFunction = ToStringComparer;
 				}
 			}
@@ -493,7 +501,7 @@ namespace MappingDataEditor
 		{
 			bool valueProp1 = (bool)myPropInfo.GetValue(pTypeInstance1, null);
 			bool valueProp2 = (bool)myPropInfo.GetValue(pTypeInstance2, null);
-			// False sorts before true when ascending.
+			// False sorts before true when ascending, after it when descending.
 			if (SortAscending)
 			{
 				if (valueProp1 == true && valueProp2 == false) return 1;
@@ -501,8 +509,8 @@ namespace MappingDataEditor
 			}
 			else
 			{
-				if (valueProp2 == true && valueProp1 == false) return -1;
-				if (valueProp1 == true && valueProp2 == false) return 1;
+				if (valueProp1 == true && valueProp2 == false) return -1;
+				if (valueProp2 == true && valueProp1 == false) return 1;
 			}
 			return 0;
 		}
@@ -519,8 +527,8 @@ namespace MappingDataEditor
 				}
 				else
 				{
-					if (valueProp2 == true && valueProp1 == false) return -1;
-					if (valueProp1 == true && valueProp2 == false) return 1;
+					if (valueProp1 == true && valueProp2 == false) return -1;
+					if (valueProp2 == true && valueProp1 == false) return 1;
 				}
 			}
 			else if (valueProp1 != null && valueProp2 == null)

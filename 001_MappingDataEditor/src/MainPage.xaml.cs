@@ -173,9 +173,8 @@ namespace MappingDataEditor
 
         private Boolean ValidateReturnValue(String pNewValue)
         {
-            // Accepts at most nine characters, so a ten-character value is already rejected. A
-            // null value would throw here.
-            return (pNewValue.Length < 10);
+            // Accepts at most ten characters. A null value would throw here.
+            return (pNewValue.Length <= 10);
         }
 
 
@@ -470,10 +469,5 @@ namespace MappingDataEditor
                 EnableButtons(true);
             }
         }
-    }
-
-    public class RefreshEventArgs : EventArgs
-    {
-        public SortDescriptionCollection SortDescriptions { get; set; }
     }
 }

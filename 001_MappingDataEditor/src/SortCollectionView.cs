@@ -796,13 +796,15 @@ namespace MappingDataEditor
         public bool Remove(T pValue)
         {
             // When the removed item equals the current one, the selection is cleared before
-            // removal. This view raises no CollectionChanged of its own here.
+            // removal. A Reset is raised after it, as Add does.
             if (pValue.Equals(myCurrentItem))
             {
                 myCurrentItem = null;
                 myCurrentPosition = -1;
             }
-            return myContent.Remove(pValue);
+            bool lRemoved = myContent.Remove(pValue);
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            return lRemoved;
         }
 
         /// <summary>
@@ -923,5 +925,10 @@ namespace MappingDataEditor
         private NotifyCollectionChangedEventHandler myCollectionChanged;
         #endregion
         #endregion
+    }
+
+    public class RefreshEventArgs : EventArgs
+    {
+        public SortDescriptionCollection SortDescriptions { get; set; }
     }
 }

@@ -1,0 +1,18 @@
+using System.Windows;
+
+namespace MappingDataEditor
+{
+    public partial class App : Application
+    {
+        public App()
+        {
+            InitializeComponent();
+        }
+
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            RootVisual = new MainPage();
+        }
+    }
+}
