@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using MappingDataEditor.Web;
 using Xunit;
 
@@ -75,12 +76,12 @@ namespace MappingDataEditor.Tests
 		}
 
 		[Fact]
-		public void Reading_WithoutTableFile_AnswersNull()
+		public void Reading_WithoutTableFile_FailsWithAFault()
 		{
 			File.Delete(TablePath);
 
-			Assert.Null(myService.GetOnePage(0, 10));
-			Assert.Null(myService.GetReturnTableEntries());
+			Assert.Throws<FaultException>(() => myService.GetOnePage(0, 10));
+			Assert.Throws<FaultException>(() => myService.GetReturnTableEntries());
 		}
 	}
 }

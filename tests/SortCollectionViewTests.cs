@@ -54,9 +54,51 @@ namespace MappingDataEditor.Tests
 			Assert.Equal(3, zNotices);
 			Assert.Same(zFirst, zView.CurrentItem);
 
-			zView.Clear();
+			zView.RemoveAt(0);
 			Assert.Equal(4, zNotices);
+			zView[0] = new ReturnTableEntry() { Field1 = "x" };
+			Assert.Equal(5, zNotices);
+			Assert.Equal(new[] { "x", "c" }, ((IEnumerable)zView).Cast<ReturnTableEntry>().Select(e => e.Field1));
+
+			zView.Clear();
+			Assert.Equal(6, zNotices);
 			Assert.True(zView.IsEmpty);
+		}
+
+		[Fact]
+		public void CurrentItem_KeepsItsPosition_WhenItemsBeforeItChange()
+		{
+			SortCollectionView<ReturnTableEntry> zView = View("a", "b", "c", "d");
+			zView.MoveCurrentToPosition(2);
+
+			zView.Insert(1, new ReturnTableEntry() { Field1 = "i" });
+			Assert.Equal(3, zView.CurrentPosition);
+			zView.RemoveAt(0);
+			Assert.Equal(2, zView.CurrentPosition);
+			zView.Remove(zView[0]);
+			Assert.Equal(1, zView.CurrentPosition);
+			Assert.Same(zView[1], zView.CurrentItem);
+
+			ReturnTableEntry zNew = new ReturnTableEntry() { Field1 = "n" };
+			zView[1] = zNew;
+			Assert.Same(zNew, zView.CurrentItem);
+		}
+
+		[Fact]
+		public void Clear_ThenAdd_MakesTheAddedItemCurrent()
+		{
+			SortCollectionView<ReturnTableEntry> zView = View("a", "b");
+			int zChanged = 0;
+			zView.CurrentChanged += (s, e) => zChanged++;
+
+			zView.Clear();
+			Assert.Null(zView.CurrentItem);
+			Assert.Equal(1, zChanged);
+
+			ReturnTableEntry zNew = new ReturnTableEntry() { Field1 = "n" };
+			zView.Add(zNew);
+			Assert.Same(zNew, zView.CurrentItem);
+			Assert.Equal(0, zView.CurrentPosition);
 		}
 
 		[Fact]
@@ -79,6 +121,9 @@ namespace MappingDataEditor.Tests
 			Assert.False(zView.MoveCurrentToNext());
 
 			Assert.Throws<ArgumentOutOfRangeException>(() => zView.MoveCurrentToPosition(4));
+			Assert.False(zView.MoveCurrentTo(new ReturnTableEntry() { Field1 = "a" }));
+			Assert.True(zView.MoveCurrentTo(zView[1]));
+			Assert.Equal(1, zView.CurrentPosition);
 			Assert.False(View().MoveCurrentToLast());
 		}
 

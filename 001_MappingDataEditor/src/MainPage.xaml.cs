@@ -58,10 +58,10 @@ namespace MappingDataEditor
 
                 if (myChGeneric.IsChecked == true)
                 {
-                    // The generic comparer is given the first item of the view, read after the
-                    // blank row was removed.
+                    // The generic comparer only needs an instance of the row type, so an empty
+                    // table sorts too.
                     myReturnTableView.Content.SortQuick(new GenericComparer<ReturnTableEntry>(
-                        zSortDescription.PropertyName, zSortDescription.Direction == ListSortDirection.Ascending, StringComparison.CurrentCulture, myReturnTableView[0]));
+                        zSortDescription.PropertyName, zSortDescription.Direction == ListSortDirection.Ascending, StringComparison.CurrentCulture, new ReturnTableEntry()));
                 }
                 else
                 {
@@ -111,6 +111,10 @@ namespace MappingDataEditor
 
         private void dsc_CreateDemoDataCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error creating demo data: " + e.Error.Message);
+            }
             EnableButtons(true);
         }
 
@@ -173,8 +177,8 @@ namespace MappingDataEditor
 
         private Boolean ValidateReturnValue(String pNewValue)
         {
-            // Accepts at most ten characters. A null value would throw here.
-            return (pNewValue.Length <= 10);
+            // Accepts at most ten characters; an empty cell gives null, which is accepted.
+            return ((pNewValue == null) || (pNewValue.Length <= 10));
         }
 
 
@@ -192,9 +196,9 @@ namespace MappingDataEditor
             String zNewValue;
 
             zColumnIndex = myDGTable1.Columns.IndexOf(e.Column);
-            // The row index is used on Content directly, so it matches only while the grid shows
-            // Content unfiltered and in the same order.
-            zRowIndex = e.Row.GetIndex();
+            // The grid's row index differs from Content's under a filter, so the edited row's item
+            // is looked up in Content.
+            zRowIndex = myReturnTableView.Content.IndexOf((ReturnTableEntry)e.Row.DataContext);
 
             switch (zColumnIndex)
             {
@@ -285,6 +289,11 @@ namespace MappingDataEditor
         void state1_Completed(object sender, CompleteCompletedEventArgs e)
         {
             myBuSave.Content = "Save";
+            myBuSave.IsEnabled = true;
+            if ((e.Error != null) || !e.Result)
+            {
+                MessageBox.Show("Error saving table 1" + ((e.Error != null) ? ": " + e.Error.Message : "."));
+            }
         }
 
 
@@ -292,8 +301,10 @@ namespace MappingDataEditor
         {
             Int32 zSelectedIndex;
 
-            // The upper bound guards against a selection index past the end of the view.
-            if ((myDGTable1.SelectedIndex >= 0) && (myDGTable1.SelectedIndex < myReturnTableView.Count))
+            // The upper bound guards against a selection index past the end of the view; the blank
+            // input row, always last, is not deleted.
+            if ((myDGTable1.SelectedIndex >= 0) && (myDGTable1.SelectedIndex < myReturnTableView.Count) &&
+                (myDGTable1.SelectedItem != myReturnTableView[myReturnTableView.Count - 1]))
             {
                 zSelectedIndex = myDGTable1.SelectedIndex;
                 myReturnTableView.Remove((ReturnTableEntry)myDGTable1.SelectedItem);
@@ -409,6 +420,13 @@ namespace MappingDataEditor
 
         private void myBtLoadPaged_Click(object sender, RoutedEventArgs e)
         {
+            // A page size that is not a whole number above zero is refused before anything is
+            // cleared; zero would ask for empty pages without end.
+            if (!Int32.TryParse(myTePageSize.Text, out myPageSize) || (myPageSize <= 0))
+            {
+                MessageBox.Show("The page size must be a whole number above zero.");
+                return;
+            }
             myReturnTableView.Clear();
             EnableButtons(false);
             // The grid is unbound during the paged load so it is not refreshed for every added
@@ -417,8 +435,6 @@ namespace MappingDataEditor
 
             myDscPage = new DataServiceClient();
             myPage = 0;
-            // Throws on a page size that is not an integer.
-            myPageSize = Int32.Parse(myTePageSize.Text);
             myDscPage.GetOnePageCompleted += new EventHandler<GetOnePageCompletedEventArgs>(myDscPage_GetOnePageCompleted);
 
             // The current row count is the offset of the next page, so each request continues

@@ -403,11 +403,15 @@ namespace MappingDataEditor
         {
             myContent.Insert(pIndex, pItem);
             // Inserting at index 0, or into a view with no current item, makes the new item
-            // current. Otherwise the stored position is left as it was.
+            // current. Otherwise an insert at or before the current position moves it one down.
             if (pIndex == 0 || myCurrentItem == null)
             {
                 myCurrentItem = pItem;
                 myCurrentPosition = pIndex;
+            }
+            else if (pIndex <= myCurrentPosition)
+            {
+                myCurrentPosition++;
             }
             // A Reset is raised rather than an Add, so the grid rereads the whole list.
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
@@ -475,11 +479,11 @@ namespace MappingDataEditor
             if (myContent != null && pItem != null && IsValidType(pItem))
             {
                 // If the item is already current, nothing moves. The result only reports whether
-                // the current position is inside the list.
+                // the current position is inside the list. An item not in the list gives false.
                 if (Object.Equals(this.CurrentItem, pItem))
                     return IsCurrentInView;
                 else
-                    return MoveCurrentToPosition(myContent.IndexOf((T)pItem));
+                    return myContent.Contains((T)pItem) && MoveCurrentToPosition(myContent.IndexOf((T)pItem));
             }
             return false;
         }
@@ -609,14 +613,16 @@ namespace MappingDataEditor
         /// </summary>
         public void Clear()
         {
-            // Listeners are told that the current item is going away before the items are removed.
-            // A Reset follows only when there is a list to clear.
+            // Listeners are told that the current item is going away before the items are removed,
+            // and that it is gone after. A Reset follows only when there is a list to clear.
             OnCurrentChanging();
+            myCurrentItem = null;
             if (myContent != null)
             {
                 myContent.Clear();
                 OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
             }
+            OnCurrentChanged();
         }
 
         private void SetSortDescriptions(ChangedSortDescriptionCollection pDescriptions)
@@ -796,11 +802,17 @@ namespace MappingDataEditor
         public bool Remove(T pValue)
         {
             // When the removed item equals the current one, the selection is cleared before
-            // removal. A Reset is raised after it, as Add does.
+            // removal; an item removed before it moves it one up. A Reset is raised after it, as
+            // Add does.
+            int lIndex = myContent.IndexOf(pValue);
             if (pValue.Equals(myCurrentItem))
             {
                 myCurrentItem = null;
                 myCurrentPosition = -1;
+            }
+            else if (lIndex >= 0 && lIndex < myCurrentPosition)
+            {
+                myCurrentPosition--;
             }
             bool lRemoved = myContent.Remove(pValue);
             OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
@@ -813,13 +825,18 @@ namespace MappingDataEditor
         public void RemoveAt(int pIndex)
         {
             // This matches by position rather than by item. When the current index is removed, the
-            // selection is cleared.
+            // selection is cleared; an index before it moves it one up.
             if (myCurrentPosition == pIndex)
             {
                 myCurrentItem = null;
                 myCurrentPosition = -1;
             }
+            else if (pIndex < myCurrentPosition)
+            {
+                myCurrentPosition--;
+            }
             myContent.RemoveAt(pIndex);
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         /// <summary>
@@ -833,6 +850,12 @@ namespace MappingDataEditor
             }
             set {
                 myContent[index] = value;
+                // The item at the current position is replaced as the current item too.
+                if (index == myCurrentPosition)
+                {
+                    myCurrentItem = value;
+                }
+                OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
             }
         }
 

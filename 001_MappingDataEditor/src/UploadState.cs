@@ -39,8 +39,7 @@ namespace MappingDataEditor
 			myDataClient = new DataServiceClient();
 			Tablename = pTablename;
 			myData = pData;
-			// An empty string gives Length 0, so the first progress report divides 0 by 0 and
-			// reports NaN before the commit runs.
+			// An empty string gives Length 0; its only progress report, before the commit, is 100.
 			Length = myData.Length;
 		}
 
@@ -52,6 +51,12 @@ namespace MappingDataEditor
 			myDataClient.GetHandleCompleted += delegate(object sender, GetHandleCompletedEventArgs e)
 			{
 				//Schritt 1: Handle holen
+				// A failed call ends the upload: its error goes to Completed and no commit is sent.
+				if (e.Error != null)
+				{
+					Completed(this, new CompleteCompletedEventArgs(null, e.Error, false, null));
+					return;
+				}
 				Handle = e.Result;
 				BlockNumber = 0;
 				BytesSent = 0;
@@ -60,6 +65,11 @@ namespace MappingDataEditor
 			myDataClient.AddChunkCompleted += delegate(object sender, AsyncCompletedEventArgs e)
 			{
 				//Schritt 2: Blockweise Daten übertragen
+				if (e.Error != null)
+				{
+					Completed(this, new CompleteCompletedEventArgs(null, e.Error, false, null));
+					return;
+				}
 				PushOneBlock();
 			};
 			myDataClient.CompleteCompleted += delegate(object sender, CompleteCompletedEventArgs e)
@@ -73,7 +83,7 @@ namespace MappingDataEditor
 		{
 			// Reported before each step, so the last report of 100 comes just before CompleteAsync
 			// is sent.
-			OnProgressChanged(((double)BytesSent / (double)Length) * 100.0d); //Progress melden
+			OnProgressChanged((Length == 0) ? 100.0d : ((double)BytesSent / (double)Length) * 100.0d); //Progress melden
 
 			// Cancellation is only checked between chunks; the chunk in flight still finishes, no
 			// commit is sent and Cancelled must have a handler.

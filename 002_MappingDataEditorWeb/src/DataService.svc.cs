@@ -31,18 +31,20 @@ namespace MappingDataEditor.Web
 
 			try
 			{
-				StreamWriter outputFile = new StreamWriter(_filePath);
-
-				string appendix;
-				for (int i = 0; i < 100000; i++)
+				using (StreamWriter outputFile = new StreamWriter(_filePath))
 				{
-					appendix = i.ToString().PadLeft(5,'0');
-					outputFile.Write("F1 " + appendix + ";F2 " + appendix + " is a long string with many characters 1234567890 1234567890 1234567890 1234567890 1234567890 1234567890;BC " + appendix + " 1234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890\r\n");
+					string appendix;
+					for (int i = 0; i < 100000; i++)
+					{
+						appendix = i.ToString().PadLeft(5,'0');
+						outputFile.Write("F1 " + appendix + ";F2 " + appendix + " is a long string with many characters 1234567890 1234567890 1234567890 1234567890 1234567890 1234567890;BC " + appendix + " 1234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890\r\n");
 
-				} outputFile.Close();
+					} outputFile.Close();
+				}
 			}
 			catch (Exception)
 			{
+				throw new FaultException("The demo data could not be written.");
 			}
 		}
 		
@@ -57,33 +59,34 @@ namespace MappingDataEditor.Web
 				int _entrycounter = 0;
 				int _linestoread = pLength;
 
-				StreamReader _sreader = File.OpenText(_filePath);
-
-				while (!_sreader.EndOfStream && _linestoread > 0)
+				using (StreamReader _sreader = File.OpenText(_filePath))
 				{
-					string _returntableLine = _sreader.ReadLine();
-					if (_entrycounter >= pStart)
+					while (!_sreader.EndOfStream && _linestoread > 0)
 					{
-						string[] _values = _returntableLine.Split(myInnerSeparator);
-						_list.Add(
-							 new ReturnTableEntry()
-							{
-								 Field1 = _values[0],
-								 Field2 = _values[1],
-								ReturnValue = _values[2],
-							} );
-						_linestoread--;
+						string _returntableLine = _sreader.ReadLine();
+						if (_entrycounter >= pStart)
+						{
+							string[] _values = _returntableLine.Split(myInnerSeparator);
+							_list.Add(
+								 new ReturnTableEntry()
+								{
+									 Field1 = _values[0],
+									 Field2 = _values[1],
+									ReturnValue = _values[2],
+								} );
+							_linestoread--;
+						}
+						_entrycounter++;
 					}
-					_entrycounter++;
-				}
 
-				_sreader.Close();
+					_sreader.Close();
+				}
 
 				return _list;
 			}
 			catch (Exception)
 			{
-				return null;
+				throw new FaultException("The table could not be read.");
 			}
 		}
 
@@ -98,33 +101,34 @@ namespace MappingDataEditor.Web
 
 				for (int counter = 0; counter < 50; counter++)
 				{
-					StreamReader _sreader = File.OpenText(_filePath);
-
-					while (!_sreader.EndOfStream)
+					using (StreamReader _sreader = File.OpenText(_filePath))
 					{
-						string _returntableLine = _sreader.ReadLine();
-						if (_returntableLine != null)
+						while (!_sreader.EndOfStream)
 						{
-							string[] _values = _returntableLine.Split(myInnerSeparator);
+							string _returntableLine = _sreader.ReadLine();
+							if (_returntableLine != null)
+							{
+								string[] _values = _returntableLine.Split(myInnerSeparator);
 
-							_list.Add(
-								new ReturnTableEntry()
-								{
-									Field1 = _values[0],
-									Field2 = _values[1],
-									ReturnValue = _values[2]
-				});
+								_list.Add(
+									new ReturnTableEntry()
+									{
+										Field1 = _values[0],
+										Field2 = _values[1],
+										ReturnValue = _values[2]
+					});
+							}
 						}
-					}
 
-					_sreader.Close();
+						_sreader.Close();
+					}
 				}
 
 				return _list;
 			}
 			catch (Exception)
 			{
-				return null;
+				throw new FaultException("The table could not be read.");
 			}
 		}
 
