@@ -482,8 +482,8 @@ namespace MappingDataEditor
                 // the current position is inside the list. An item not in the list gives false.
                 if (Object.Equals(this.CurrentItem, pItem))
                     return IsCurrentInView;
-                else
-                    return myContent.Contains((T)pItem) && MoveCurrentToPosition(myContent.IndexOf((T)pItem));
+                int lIndex = myContent.IndexOf((T)pItem);
+                return lIndex >= 0 && MoveCurrentToPosition(lIndex);
             }
             return false;
         }
