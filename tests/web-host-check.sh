@@ -2,7 +2,7 @@
 # Starts the web service as the README does and calls it through http://localhost:8080: SOAP
 # CreateDemoData, then GetOnePage must answer rows of that table; the client's host page is served.
 set -u
-cd "$(dirname "$0")/../002_MappingDataEditorWeb"
+cd "$(dirname "$0")/../MappingDataEditor.Web"
 mkdir -p obj
 ./start.sh > obj/start.log 2>&1 &
 start=$!
