@@ -254,10 +254,10 @@ namespace MappingDataEditor
                     // This is a lock-free subscribe. If another thread replaced the delegate
                     // between the read and the swap, CompareExchange returns a different value and
                     // the combine is retried, so no handler is lost.
-                    oldHandler = myCurrentChangedulChangedHandler;
+                    oldHandler = myCurrentChangedHandler;
                     newHandler = (EventHandler)Delegate.Combine(oldHandler, value);
                 }
-                while (Interlocked.CompareExchange(ref myCurrentChangedulChangedHandler, newHandler, oldHandler) != oldHandler);
+                while (Interlocked.CompareExchange(ref myCurrentChangedHandler, newHandler, oldHandler) != oldHandler);
             }
             remove
             {
@@ -266,10 +266,10 @@ namespace MappingDataEditor
                 {
                     // This uses the same retry loop as add, so a concurrent add is not undone by
                     // this remove.
-                    oldHandler = myCurrentChangedulChangedHandler;
+                    oldHandler = myCurrentChangedHandler;
                     newHandler = (EventHandler)Delegate.Remove(oldHandler, value);
                 }
-                while (Interlocked.CompareExchange(ref myCurrentChangedulChangedHandler, newHandler, oldHandler) != oldHandler);
+                while (Interlocked.CompareExchange(ref myCurrentChangedHandler, newHandler, oldHandler) != oldHandler);
             }
         }
         /// <summary>
@@ -335,8 +335,8 @@ namespace MappingDataEditor
         protected virtual void OnCurrentChanged()
         {
             // The null check means raising the event with no subscribers does nothing.
-            if (myCurrentChangedulChangedHandler != null)
-                myCurrentChangedulChangedHandler(this, EventArgs.Empty);
+            if (myCurrentChangedHandler != null)
+                myCurrentChangedHandler(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -942,7 +942,7 @@ namespace MappingDataEditor
 
         #region Event Handlers
 
-        private EventHandler myCurrentChangedulChangedHandler;
+        private EventHandler myCurrentChangedHandler;
         private System.ComponentModel.CurrentChangingEventHandler myCurrentChangingHandler;
         private EventHandler<RefreshEventArgs> myRefreshHandler;
         private NotifyCollectionChangedEventHandler myCollectionChanged;
