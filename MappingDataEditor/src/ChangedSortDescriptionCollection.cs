@@ -9,7 +9,7 @@ namespace MappingDataEditor
 		/// Exposes the base CollectionChanged event under a public name by forwarding add and
 		/// remove to it.
 		/// </summary>
-		public new event NotifyCollectionChangedEventHandler CollectionChangedWrapper
+		public event NotifyCollectionChangedEventHandler CollectionChangedWrapper
 		{
 			add {
 				base.CollectionChanged += value;

@@ -161,11 +161,11 @@ namespace MappingDataEditor
 			{
 				if (SortAscending)
 				{
-					return String.Compare((string)valueProp1, (string)valueProp2, StringCompareMode);
+					return String.Compare(valueProp1, valueProp2, StringCompareMode);
 				}
 				else
 				{
-					return String.Compare((string)valueProp2, (string)valueProp1, StringCompareMode);
+					return String.Compare(valueProp2, valueProp1, StringCompareMode);
 				}
 			}
 			else if (valueProp1 != null && valueProp2 == null)

@@ -83,7 +83,7 @@ namespace MappingDataEditor
 		{
 			// Reported before each step, so the last report of 100 comes just before CompleteAsync
 			// is sent.
-			OnProgressChanged((Length == 0) ? 100.0d : ((double)BytesSent / (double)Length) * 100.0d); //Progress melden
+			OnProgressChanged((Length == 0) ? 100.0d : ((double)BytesSent / Length) * 100.0d); //Progress melden
 
 			// Cancellation is only checked between chunks; the chunk in flight still finishes, no
 			// commit is sent and Cancelled must have a handler.
