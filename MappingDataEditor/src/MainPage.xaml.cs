@@ -275,7 +275,7 @@ namespace MappingDataEditor
 
             zState = new UploadState("ReturnTable", GetReturnTableContent());
             zState.ProgressChanged += state_ProgressChanged;
-            zState.Completed += state1_Completed;
+            zState.Completed += state_Completed;
             zState.StartUpload();
         }
 
@@ -286,7 +286,7 @@ namespace MappingDataEditor
         }
 
 
-        void state1_Completed(object sender, CompleteCompletedEventArgs e)
+        void state_Completed(object sender, CompleteCompletedEventArgs e)
         {
             myBuSave.Content = "Save";
             myBuSave.IsEnabled = true;

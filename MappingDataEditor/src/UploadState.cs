@@ -5,7 +5,7 @@ using MappingDataEditor.DataServiceReference;
 namespace MappingDataEditor
 {
 	/// <summary>
-	/// Handels uploading data to WebService.
+	/// Handles uploading data to WebService.
 	/// </summary>
 	public class UploadState
 	{
@@ -96,21 +96,21 @@ namespace MappingDataEditor
 			//Noch zu übertragende Bytes vorhanden?
 			if (BytesSent < Length)
 			{
-				string myBlock;
+				string zBlock;
 				//Block vorbereiten (Auf jeden Fall das 8192 Byte voll machen, ausser der letzte Block ist kleiner)
 				if (Length > BytesSent + cBLOCKSIZE)
 				{
 					//Noch zu übertragende Restdaten grössser 8192 Bytes --> max 8192 Bytes übertragen
-					myBlock = myData.Substring(BytesSent, cBLOCKSIZE);
+					zBlock = myData.Substring(BytesSent, cBLOCKSIZE);
 					BytesSent += cBLOCKSIZE;
 				}
 				else
 				{
 					//Restliche Bytes weniger als 8192 Bytes --> Rest übertragen
-					myBlock = myData.Substring(BytesSent);
+					zBlock = myData.Substring(BytesSent);
 					BytesSent = Length;
 				}
-				myDataClient.AddChunkAsync(Handle, myBlock);
+				myDataClient.AddChunkAsync(Handle, zBlock);
 				BlockNumber++;
 			}
 			else
