@@ -39,7 +39,7 @@ namespace MappingDataEditor.Web
 						appendix = i.ToString().PadLeft(5,'0');
 						outputFile.Write("F1 " + appendix + ";F2 " + appendix + " is a long string with many characters 1234567890 1234567890 1234567890 1234567890 1234567890 1234567890;BC " + appendix + " 1234567890123456789012345678901234567890123456789012345678901234567890123456789012345678901234567890\r\n");
 
-					} outputFile.Close();
+					}
 				}
 			}
 			catch (Exception)
@@ -78,8 +78,6 @@ namespace MappingDataEditor.Web
 						}
 						_entrycounter++;
 					}
-
-					_sreader.Close();
 				}
 
 				return _list;
@@ -116,11 +114,9 @@ namespace MappingDataEditor.Web
 										Field1 = _values[0],
 										Field2 = _values[1],
 										ReturnValue = _values[2]
-					});
+									});
 							}
 						}
-
-						_sreader.Close();
 					}
 				}
 
@@ -171,7 +167,6 @@ namespace MappingDataEditor.Web
 					using (StreamWriter _fileWriter = _contentFile.CreateText())
 					{
 						_fileWriter.Write(_session.Contents);
-						_fileWriter.Close();
 					}
 
 					return true;
@@ -322,6 +317,6 @@ namespace MappingDataEditor.Web
 		Completed = 2,
 		Failed = 3
 	};
-}
 
-#endregion Infrastructure
+	#endregion Infrastructure
+}
