@@ -209,7 +209,7 @@ namespace MappingDataEditor.Web
 
 	public class UploadManager
 	{
-		static UploadSessions myUploadSession = new UploadSessions();
+		static UploadSessions myUploadSessions = new UploadSessions();
 
 		internal static UploadSession CreateSession(string pTablename)
 		{
@@ -218,13 +218,13 @@ namespace MappingDataEditor.Web
 				Tablename = pTablename
 			};
 
-			myUploadSession[_session.Handle] = _session;
+			myUploadSessions[_session.Handle] = _session;
 			return _session;
 		}
 
 		internal static UploadSession GetSession(Guid pGUID)
 		{
-			return myUploadSession[pGUID];
+			return myUploadSessions[pGUID];
 		}
 
 	}
