@@ -84,7 +84,7 @@ namespace MappingDataEditor.Tests
 
 			Assert.True(zLoaded.WaitOne(cTimeout));
 			Assert.Null(zArgs.Error);
-			Assert.Equal(150, zArgs.Result.Count);
+			Assert.Equal(3, zArgs.Result.Count);
 			Assert.Equal(new[] { "a1", "b1", "c1" }, new[] { zArgs.Result[1].Field1, zArgs.Result[1].Field2, zArgs.Result[1].ReturnValue });
 		}
 

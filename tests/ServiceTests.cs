@@ -47,14 +47,13 @@ namespace MappingDataEditor.Tests
 		}
 
 		[Fact]
-		public void GetReturnTableEntries_GivesEachStoredRowFiftyTimes()
+		public void GetReturnTableEntries_GivesEachStoredRowOnce()
 		{
 			File.WriteAllText(TablePath, SmallTable);
 
 			var zEntries = myService.GetReturnTableEntries();
 
-			Assert.Equal(150, zEntries.Count);
-			Assert.Equal(new[] { "c0", "c1", "c2", "c0" }, zEntries.Take(4).Select(e => e.ReturnValue));
+			Assert.Equal(new[] { "c0", "c1", "c2" }, zEntries.Select(e => e.ReturnValue));
 		}
 
 		[Fact]

@@ -97,25 +97,22 @@ namespace MappingDataEditor.Web
 			{
 				List<ReturnTableEntry> _list = new List<ReturnTableEntry>();
 
-				for (int counter = 0; counter < 50; counter++)
+				using (StreamReader _sreader = File.OpenText(_filePath))
 				{
-					using (StreamReader _sreader = File.OpenText(_filePath))
+					while (!_sreader.EndOfStream)
 					{
-						while (!_sreader.EndOfStream)
+						string _returntableLine = _sreader.ReadLine();
+						if (_returntableLine != null)
 						{
-							string _returntableLine = _sreader.ReadLine();
-							if (_returntableLine != null)
-							{
-								string[] _values = _returntableLine.Split(myInnerSeparator);
+							string[] _values = _returntableLine.Split(myInnerSeparator);
 
-								_list.Add(
-									new ReturnTableEntry()
-									{
-										Field1 = _values[0],
-										Field2 = _values[1],
-										ReturnValue = _values[2]
-									});
-							}
+							_list.Add(
+								new ReturnTableEntry()
+								{
+									Field1 = _values[0],
+									Field2 = _values[1],
+									ReturnValue = _values[2]
+								});
 						}
 					}
 				}
